@@ -72,7 +72,8 @@ namespace RC_4H.Tests
             }
             catch (TargetInvocationException e)
             {
-                throw e.InnerException;
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+                throw;
             }
         }
 
@@ -113,6 +114,10 @@ namespace RC_4H.Tests
         private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
         private readonly Queue<DialogResult> answers = new Queue<DialogResult>();
         public DialogResult Default = DialogResult.OK;
+        /// <summary>Typed into the next InputBox (null cancels it) and the next file dialog.</summary>
+        public readonly Queue<string> Inputs = new Queue<string>();
+        public readonly Queue<string> Files = new Queue<string>();
+        /// <summary>Closes any other window for which it holds.</summary>
         public Func<Form, bool> Other;
 
         public Boxes(params DialogResult[] answers)
@@ -142,6 +147,23 @@ namespace RC_4H.Tests
                         answer = answers.Count > 0 ? answers.Dequeue() : Default;
                     }
                     f.BeginInvoke(new MethodInvoker(() => f.DialogResult = answer));
+                }
+                else if (f is app::RC.InputBox && f.Visible && f.Tag == null && Inputs.Count > 0)
+                {
+                    f.Tag = "answered";
+                    string input = Inputs.Dequeue();
+                    ((app::RC.InputBox)f).txtInput.Text = input ?? "";
+                    f.BeginInvoke(new MethodInvoker(() => f.DialogResult = input == null ? DialogResult.Cancel : DialogResult.OK));
+                }
+                else if (f.GetType().Name == "DialogForm" && f.Visible && f.Tag == null && Files.Count > 0)
+                {
+                    // Mono's file dialog: its file name box and its Save button.
+                    f.Tag = "answered";
+                    object dialog = f.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
+                    BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(dialog)).Text = Files.Dequeue();
+                    Button save = (Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(dialog);
+                    f.BeginInvoke(new MethodInvoker(save.PerformClick));
                 }
                 else if (Other != null && f.Visible && !f.IsDisposed && Other(f))
                 {
