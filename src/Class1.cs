@@ -96,6 +96,7 @@ namespace RC_4H
         public static int ConnDataBase()
         {
             bool create = !File.Exists(DBName);
+            DataTable cs;
             try
             {
                 if (create)
@@ -107,19 +108,11 @@ namespace RC_4H
                     foreach (string sql in createSql)
                         new SqlCeCommand(sql, CEConn).ExecuteNonQuery();
                 }
-            }
-            catch (Exception)
-            {
-                return 2;
-            }
-            DataTable cs;
-            try
-            {
                 cs = ReadDT("SELECT AutoUpLoad, cs_data, datetype, timetype FROM CS WHERE num=1");
             }
             catch (Exception)
             {
-                return 1;
+                return create ? 2 : 1;
             }
             try
             {
