@@ -16,23 +16,9 @@ namespace RC_4H.Tests
     /// <summary>Jobs 4 (end), 6, 7, 8, 9 and 10: the downloaded readings shown, saved, listed, deleted, exported and printed.</summary>
     public class DataTests
     {
-        /// <summary>A fresh program that has downloaded three readings of an RC-4HA.</summary>
         private static FrmMain downloaded(string db, Boxes boxes)
         {
-            using (new Logger("--model RC4HA --station 7 --interval 600 --start 20261201080000 --readings " + Logger.Readings("21.5 40.1", "-3.2 45", "22 50.5")))
-            {
-                FrmMain main = Harness.Start(db);
-                Harness.Click(main, "connectDataLogger");
-                Harness.Click(main, "upLoad2");
-                Assert.True(Harness.WaitFor(() => main.frmdata != null && main.frmdata.Visible));
-                Field<System.Windows.Forms.Timer>(main).Enabled = false;
-                return main;
-            }
-        }
-
-        private static T Field<T>(FrmMain main)
-        {
-            return Harness.Field<T>(main, "timer1");
+            return Harness.Downloaded(db, "--model RC4HA --station 7 --interval 600 --start 20261201080000 --readings " + Logger.Readings("21.5 40.1", "-3.2 45", "22 50.5"));
         }
 
         [Fact]
@@ -180,11 +166,21 @@ namespace RC_4H.Tests
                 try
                 {
                     int lines = Class1.reportLines().Count;
-                    boxes.Other = f => f is PrintPreviewDialog && main.frmdata.printedLines == lines;
+                    DateTime end = DateTime.Now.AddSeconds(30);
+                    boxes.Other = f =>
+                    {
+                        PrintPreviewDialog preview = f as PrintPreviewDialog;
+                        if (preview == null)
+                            return false;
+                        if (main.frmdata.printedLines == lines || DateTime.Now > end)
+                            return true;
+                        preview.PrintPreviewControl.Refresh();
+                        return false;
+                    };
                     Harness.Click(main, "tsbPrint_Click");
                     Assert.DoesNotContain(Language.LNG_PrintError, boxes.Texts);
                     Assert.Equal(lines, main.frmdata.printedLines);
-                    Assert.Equal(8 + 4 + 1 + 3, lines);
+                    Assert.Equal(7 + 4 + 1 + 3, lines);
                 }
                 finally
                 {

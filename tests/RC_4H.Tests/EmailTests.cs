@@ -92,15 +92,7 @@ namespace RC_4H.Tests
             using (SmtpListener smtp = new SmtpListener())
             using (Boxes boxes = new Boxes())
             {
-                FrmMain main;
-                using (new Logger("--model RC4 --readings " + Logger.Readings("20.5", "21")))
-                {
-                    main = Harness.Start(Path.Combine(Harness.NewFolder(), "RC4H.sdf"));
-                    Harness.Click(main, "connectDataLogger");
-                    Harness.Click(main, "upLoad2");
-                    Assert.True(Harness.WaitFor(() => main.frmdata != null && main.frmdata.Visible));
-                    Harness.Field<System.Windows.Forms.Timer>(main, "timer1").Enabled = false;
-                }
+                FrmMain main = Harness.Downloaded(Path.Combine(Harness.NewFolder(), "RC4H.sdf"), "--model RC4 --readings " + Logger.Readings("20.5", "21"));
                 try
                 {
                     recipients("a@example.com", "-skip@example.com", "b@example.com");

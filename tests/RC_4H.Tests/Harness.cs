@@ -53,6 +53,20 @@ namespace RC_4H.Tests
             return main;
         }
 
+        /// <summary>A fresh program that has connected to a logger stand-in and downloaded its readings, unplugged since.</summary>
+        public static FrmMain Downloaded(string dbFile, string loggerOptions)
+        {
+            using (new Logger(loggerOptions))
+            {
+                FrmMain main = Start(dbFile);
+                Click(main, "connectDataLogger");
+                Click(main, "upLoad2");
+                Assert.True(WaitFor(() => main.frmdata != null && main.frmdata.Visible));
+                Field<System.Windows.Forms.Timer>(main, "timer1").Enabled = false;
+                return main;
+            }
+        }
+
         /// <summary>Closes the main window without its exit prompt, which ends the process.</summary>
         public static void Stop(FrmMain main)
         {
@@ -220,7 +234,8 @@ namespace RC_4H.Tests
         {
             if (!socat.HasExited)
             {
-                Process.Start("kill", "-TERM " + socat.Id).WaitForExit();
+                // The stand-in ends on SIGTERM, and socat with it.
+                Process.Start("pkill", "-TERM -P " + socat.Id).WaitForExit();
                 socat.WaitForExit(10000);
             }
             Harness.WaitFor(() => !Registered(), 10);
