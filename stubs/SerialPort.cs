@@ -9,15 +9,12 @@ using Microsoft.Win32;
 
 namespace System.IO.Ports
 {
-    public enum Parity { None, Odd, Even, Mark, Space }
+    public enum Parity { None }
 
-    public enum StopBits { None, One, Two, OnePointFive }
-
-    public enum SerialData { Chars = 1, Eof = 2 }
+    public enum StopBits { One }
 
     public class SerialDataReceivedEventArgs : EventArgs
     {
-        public SerialData EventType { get { return SerialData.Chars; } }
     }
 
     public delegate void SerialDataReceivedEventHandler(object sender, SerialDataReceivedEventArgs e);
@@ -41,10 +38,11 @@ namespace System.IO.Ports
         private Session session;
         private readonly List<byte> received = new List<byte>();
 
+        // The line settings are kept: a pty has no baud rate or framing.
         public int BaudRate { get; set; } = 9600;
-        public StopBits StopBits { get; set; } = StopBits.One;
+        public StopBits StopBits { get; set; }
         public int DataBits { get; set; } = 8;
-        public Parity Parity { get; set; } = Parity.None;
+        public Parity Parity { get; set; }
         public string PortName { get; set; } = "COM1";
         public bool DtrEnable { get; set; }
         public int ReceivedBytesThreshold { get; set; } = 1;

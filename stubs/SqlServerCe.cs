@@ -33,7 +33,7 @@ namespace System.Data.SqlServerCe
         }
     }
 
-    public class SqlCeCommand : IDisposable
+    public class SqlCeCommand
     {
         internal readonly SqliteCommand Inner;
 
@@ -44,8 +44,6 @@ namespace System.Data.SqlServerCe
 
         public SqlCeParameterCollection Parameters { get { return new SqlCeParameterCollection(Inner.Parameters); } }
         public int ExecuteNonQuery() { return Inner.ExecuteNonQuery(); }
-        public object ExecuteScalar() { return Inner.ExecuteScalar(); }
-        public void Dispose() { Inner.Dispose(); }
     }
 
     public class SqlCeParameterCollection
@@ -76,7 +74,7 @@ namespace System.Data.SqlServerCe
         public void Dispose() { inner.Dispose(); }
     }
 
-    public class SqlCeEngine : IDisposable
+    public class SqlCeEngine
     {
         private readonly string connectionString;
 
@@ -92,7 +90,5 @@ namespace System.Data.SqlServerCe
             if (IO.File.Exists(builder.DataSource)) throw new InvalidOperationException("The database file already exists: " + builder.DataSource);
             SqliteConnection.CreateFile(builder.DataSource);
         }
-
-        public void Dispose() { }
     }
 }

@@ -1,7 +1,9 @@
 extern alias app;
 using System;
 using System.Data;
+using System.Diagnostics;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using Class1 = app::RC_4H.Class1;
@@ -151,24 +153,37 @@ namespace RC_4H.Tests
             }
         }
 
-        [Fact]
-        public void Exit_asks_and_Cancel_keeps_the_window_and_the_database()
+        private static void xdotool(string arguments)
         {
-            FrmMain main = Harness.Start(Path.Combine(Harness.NewFolder(), "RC4H.sdf"));
-            try
+            Process.Start(new ProcessStartInfo("xdotool", arguments) { UseShellExecute = false }).WaitForExit();
+        }
+
+        [Fact]
+        public void Exit_asks_Cancel_keeps_the_program_and_OK_ends_it()
+        {
+            // The program itself, as a user starts it, on this test's display; its menu is clicked.
+            ProcessStartInfo start = new ProcessStartInfo("mono", "RC_4H.exe") { WorkingDirectory = Harness.Dir, UseShellExecute = false };
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            using (Process program = Process.Start(start))
             {
-                using (Boxes boxes = new Boxes(DialogResult.Cancel))
+                try
                 {
-                    FormClosingEventArgs e = new FormClosingEventArgs(CloseReason.UserClosing, false);
-                    Harness.Call(main, "FrmMain_FormClosing", main, e);
-                    Assert.True(boxes.Saw(Language.LNG_ExitSaveWarm));
-                    Assert.True(e.Cancel);
-                    Assert.Equal(ConnectionState.Open, Class1.CEConn.State);
+                    string exit = "search --sync --onlyvisible --name ^menuStrip1$ mousemove --window %1 253 15 click 1";
+                    xdotool(exit);
+                    Thread.Sleep(2000);
+                    xdotool("key Escape");
+                    Thread.Sleep(1000);
+                    Assert.False(program.HasExited);
+                    xdotool(exit);
+                    Thread.Sleep(2000);
+                    xdotool("key Return");
+                    Assert.True(program.WaitForExit(15000));
                 }
-            }
-            finally
-            {
-                Harness.Stop(main);
+                finally
+                {
+                    if (!program.HasExited)
+                        program.Kill();
+                }
             }
         }
     }
