@@ -153,36 +153,40 @@ namespace RC_4H.Tests
             }
         }
 
-        private static void xdotool(string arguments)
+        private static Process run(string display, string file, string arguments)
         {
-            Process.Start(new ProcessStartInfo("xdotool", arguments) { UseShellExecute = false }).WaitForExit();
+            ProcessStartInfo start = new ProcessStartInfo(file, arguments) { WorkingDirectory = Harness.Dir, UseShellExecute = false };
+            start.EnvironmentVariables["DISPLAY"] = display;
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            return Process.Start(start);
         }
 
         [Fact]
         public void Exit_asks_Cancel_keeps_the_program_and_OK_ends_it()
         {
-            // The program itself, as a user starts it, on this test's display; its menu is clicked.
-            ProcessStartInfo start = new ProcessStartInfo("mono", "RC_4H.exe") { WorkingDirectory = Harness.Dir, UseShellExecute = false };
-            start.EnvironmentVariables["MONO_IOMAP"] = "all";
-            using (Process program = Process.Start(start))
+            // The program itself, as a user starts it, on a display of its own; its Exit menu is clicked.
+            string display = ":" + new Random().Next(100, 400);
+            using (Process x = run(display, "Xvfb", display + " -screen 0 1024x768x24"))
+            using (Process program = run(display, "mono", "RC_4H.exe"))
             {
                 try
                 {
                     string exit = "search --sync --onlyvisible --name ^menuStrip1$ mousemove --window %1 253 15 click 1";
-                    xdotool(exit);
+                    run(display, "xdotool", exit).WaitForExit();
                     Thread.Sleep(2000);
-                    xdotool("key Escape");
+                    run(display, "xdotool", "key Escape").WaitForExit();
                     Thread.Sleep(1000);
                     Assert.False(program.HasExited);
-                    xdotool(exit);
+                    run(display, "xdotool", exit).WaitForExit();
                     Thread.Sleep(2000);
-                    xdotool("key Return");
+                    run(display, "xdotool", "key Return").WaitForExit();
                     Assert.True(program.WaitForExit(15000));
                 }
                 finally
                 {
                     if (!program.HasExited)
                         program.Kill();
+                    x.Kill();
                 }
             }
         }
