@@ -16,7 +16,7 @@ namespace RC_4H.Tests
     /// <summary>Jobs 4 (end), 6, 7, 8, 9 and 10: the downloaded readings shown, saved, listed, deleted, exported and printed.</summary>
     public class DataTests
     {
-        private static FrmMain downloaded(string db, Boxes boxes)
+        private static FrmMain downloaded(string db)
         {
             return Harness.Downloaded(db, "--model RC4HA --station 7 --interval 600 --start 20261201080000 --readings " + Logger.Readings("21.5 40.1", "-3.2 45", "22 50.5"));
         }
@@ -27,7 +27,7 @@ namespace RC_4H.Tests
             string db = Path.Combine(Harness.NewFolder(), "RC4H.sdf");
             using (Boxes boxes = new Boxes())
             {
-                FrmMain main = downloaded(db, boxes);
+                FrmMain main = downloaded(db);
                 boxes.Inputs.Enqueue("first run");
                 Harness.Click(main, "SaveDB");
                 Assert.True(boxes.Saw(Language.LNG_FinishSave));
@@ -60,7 +60,7 @@ namespace RC_4H.Tests
         {
             using (Boxes boxes = new Boxes())
             {
-                FrmMain main = downloaded(Path.Combine(Harness.NewFolder(), "RC4H.sdf"), boxes);
+                FrmMain main = downloaded(Path.Combine(Harness.NewFolder(), "RC4H.sdf"));
                 try
                 {
                     boxes.Inputs.Enqueue("  ");
@@ -87,7 +87,7 @@ namespace RC_4H.Tests
             string db = Path.Combine(Harness.NewFolder(), "RC4H.sdf");
             using (Boxes boxes = new Boxes())
             {
-                FrmMain main = downloaded(db, boxes);
+                FrmMain main = downloaded(db);
                 boxes.Inputs.Enqueue("a");
                 Harness.Click(main, "SaveDB");
                 boxes.Inputs.Enqueue("b");
@@ -119,7 +119,7 @@ namespace RC_4H.Tests
             string folder = Harness.NewFolder();
             using (Boxes boxes = new Boxes())
             {
-                FrmMain main = downloaded(Path.Combine(folder, "RC4H.sdf"), boxes);
+                FrmMain main = downloaded(Path.Combine(folder, "RC4H.sdf"));
                 try
                 {
                     foreach (string format in new[] { "Txt", "Excel", "Word", "PDF" })
@@ -162,7 +162,7 @@ namespace RC_4H.Tests
         {
             using (Boxes boxes = new Boxes())
             {
-                FrmMain main = downloaded(Path.Combine(Harness.NewFolder(), "RC4H.sdf"), boxes);
+                FrmMain main = downloaded(Path.Combine(Harness.NewFolder(), "RC4H.sdf"));
                 try
                 {
                     int lines = Class1.reportLines().Count;
