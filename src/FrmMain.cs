@@ -1548,8 +1548,7 @@ namespace RC_4H
                 #region 查找硬件设备SILAB5340
                 // If the SerialComm key is missing, keyCom is null and the exception is caught, so
                 // the result is false.
-                RegistryKey keyCom = Registry.LocalMachine.OpenSubKey("Hardware\\DeviceMap\\SerialComm");
-
+                using (RegistryKey keyCom = Registry.LocalMachine.OpenSubKey("Hardware\\DeviceMap\\SerialComm"))
                 foreach (string sName in keyCom.GetValueNames())
                 {//  \\Device\\Silabser0 Value
                     //                  \\Device\\Slabser0
@@ -1606,7 +1605,7 @@ namespace RC_4H
                 }
                 #endregion
                 #region 硬件搜索
-                RegistryKey keyCom = Registry.LocalMachine.OpenSubKey("Hardware\\DeviceMap\\SerialComm");
+                using (RegistryKey keyCom = Registry.LocalMachine.OpenSubKey("Hardware\\DeviceMap\\SerialComm"))
                 foreach (string sName in keyCom.GetValueNames())
                 {//  \\Device\\Silabser0 Value
                     //                  \\Device\\Slabser0

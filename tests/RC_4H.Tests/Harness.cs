@@ -217,9 +217,22 @@ namespace RC_4H.Tests
             Assert.True(Harness.WaitFor(() => File.Exists(Port) && Registered(), 20), "the logger stand-in did not start");
         }
 
+        /// <summary>
+        /// Looks in the registry's own file: a key that this process opened and closed would make
+        /// Mono read the key anew for the program under test too.
+        /// </summary>
         public bool Registered()
         {
-            return Array.IndexOf(app::System.IO.Ports.SerialPort.GetPortNames(), Port) >= 0;
+            string store = Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH") ?? "/etc/mono/registry";
+            string file = Path.Combine(store, "LocalMachine/hardware/devicemap/serialcomm/values.xml");
+            try
+            {
+                return File.Exists(file) && File.ReadAllText(file).Contains(Port);
+            }
+            catch (IOException)
+            {
+                return false;
+            }
         }
 
         public static string Readings(params string[] lines)

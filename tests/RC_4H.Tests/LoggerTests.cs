@@ -158,6 +158,14 @@ namespace RC_4H.Tests
                     Assert.Equal(Language.LNG_Disconnect, main.frmmessage.label1.Text);
                     Assert.True(main.frmP.IsDisposed);
                     Assert.False(Comm.isconnection);
+
+                    // The timer looks while nothing is plugged in; a logger plugged in then is found and downloaded.
+                    Harness.Call(main, "timer1_Tick", main, EventArgs.Empty);
+                    using (new Logger("--model RC4 --interval 30 --readings " + Logger.Readings("5.5", "6.5", "7.5", "8.5")))
+                    {
+                        Assert.True(Harness.WaitFor(() => Comm.table_upload.Rows.Count == 4 && main.frmdata != null && main.frmdata.Visible));
+                        Assert.Equal(8.5, Convert.ToDouble(Comm.table_upload.Rows[3]["temp"]), 3);
+                    }
                 }
             }
             finally
