@@ -85,7 +85,7 @@ namespace RC_4H
             "INSERT INTO EmailT VALUES ('', '', '', '', 0, 0, 0, 0, 0, 0)",
             "CREATE TABLE ReceiveT (ReceiveMail NVARCHAR(100), Chk INTEGER)",
             "CREATE TABLE Parametric (DataName NVARCHAR(50) PRIMARY KEY, Model NVARCHAR(20), StationNo INTEGER, StartTime DATETIME, RecordInterval NVARCHAR(30), RecordCount INTEGER, UserInfo NVARCHAR(100), DeviceNo NVARCHAR(10), SaveTime DATETIME)",
-            "CREATE TABLE Record (DataName NVARCHAR(50), id INTEGER, time DATETIME, temp REAL, hum REAL)"
+            "CREATE TABLE Record (DataName NVARCHAR(50), id INTEGER, time DATETIME, temp FLOAT, hum FLOAT)"
         };
 
         /// <summary>
