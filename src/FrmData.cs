@@ -19,8 +19,6 @@ namespace RC_4H
         private readonly bool history;
         private List<string[]> printLines;
         private int printAt;
-        /// <summary>Report lines drawn by the last print run.</summary>
-        internal int printedLines;
 
         public FrmData()
         {
@@ -234,11 +232,7 @@ namespace RC_4H
                 PrintDocument doc = new PrintDocument();
                 doc.BeginPrint += new PrintEventHandler(this.doc_BeginPrint);
                 doc.PrintPage += new PrintPageEventHandler(this.doc_PrintPage);
-                using (PrintPreviewDialog preview = new PrintPreviewDialog())
-                {
-                    preview.Document = doc;
-                    preview.ShowDialog();
-                }
+                doc.Print();
             }
             catch (Exception)
             {
@@ -250,7 +244,6 @@ namespace RC_4H
         {
             printLines = Class1.reportLines();
             printAt = 0;
-            printedLines = 0;
         }
 
         private void doc_PrintPage(object sender, PrintPageEventArgs e)
@@ -266,7 +259,6 @@ namespace RC_4H
                         e.Graphics.DrawString(line[i], font, Brushes.Black, e.MarginBounds.Left + i * 150, y);
                     y += height;
                     printAt++;
-                    printedLines++;
                 }
             }
             e.HasMorePages = printAt < printLines.Count;

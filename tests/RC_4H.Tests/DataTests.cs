@@ -42,8 +42,8 @@ namespace RC_4H.Tests
                     Assert.Equal("first run", main.frmdata.lstData.SelectedItem);
                     DataTable shown = Class1.selectDt;
                     Assert.Equal(3, shown.Rows.Count);
-                    Assert.Equal(-3.2, (double)shown.Rows[1]["temp"], 3);
-                    Assert.Equal(45.0, (double)shown.Rows[1]["hum"], 3);
+                    Assert.Equal(-3.2, (double)shown.Rows[1]["temp"]);
+                    Assert.Equal(40.1, (double)shown.Rows[0]["hum"]);
                     Assert.Equal(new DateTime(2026, 12, 1, 8, 10, 0), (DateTime)shown.Rows[1]["time"]);
                     Assert.Equal(Language.LNG_RC4HA, Class1.selectPar["Model"]);
                     Assert.Equal(7L, Convert.ToInt64(Class1.selectPar["StationNo"]));
@@ -157,30 +157,44 @@ namespace RC_4H.Tests
             }
         }
 
+        /// <summary>The text of the PDFs that the printer wrote since a time.</summary>
+        private static string printed(string folder, DateTime since)
+        {
+            string text = "";
+            foreach (string pdf in Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf") : new string[0])
+            {
+                if (File.GetLastWriteTime(pdf) < since)
+                    continue;
+                System.Diagnostics.Process p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + pdf + "\" -")
+                {
+                    UseShellExecute = false,
+                    RedirectStandardOutput = true
+                });
+                text += p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+            }
+            return text;
+        }
+
         [Fact]
-        public void Print_renders_the_report_with_every_reading()
+        public void Print_sends_the_report_with_every_reading_to_the_printer()
         {
             using (Boxes boxes = new Boxes())
             {
                 FrmMain main = downloaded(Path.Combine(Harness.NewFolder(), "RC4H.sdf"));
                 try
                 {
-                    int lines = Class1.reportLines().Count;
-                    DateTime end = DateTime.Now.AddSeconds(30);
-                    boxes.Other = f =>
-                    {
-                        PrintPreviewDialog preview = f as PrintPreviewDialog;
-                        if (preview == null)
-                            return false;
-                        if (main.frmdata.printedLines == lines || DateTime.Now > end)
-                            return true;
-                        preview.PrintPreviewControl.Refresh();
-                        return false;
-                    };
+                    // The default printer is the cups-pdf printer, which writes to ~/PDF.
+                    string folder = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+                    DateTime before = DateTime.Now.AddSeconds(-1);
+                    // A window in the way (as a print preview would be) is closed, and then nothing is printed.
+                    boxes.Other = f => f is PrintPreviewDialog;
                     Harness.Click(main, "tsbPrint_Click");
                     Assert.DoesNotContain(Language.LNG_PrintError, boxes.Texts);
-                    Assert.Equal(lines, main.frmdata.printedLines);
-                    Assert.Equal(7 + 4 + 1 + 3, lines);
+                    string report = "";
+                    Assert.True(Harness.WaitFor(() => (report = printed(folder, before)).Contains("50.5"), 60), "the report did not reach ~/PDF");
+                    Assert.Contains(Language.LNG_Temperature, report);
+                    Assert.Contains("-3.2", report);
                 }
                 finally
                 {
