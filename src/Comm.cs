@@ -696,6 +696,11 @@ namespace RC_4H
             catch (Exception)
             {
                 MessageBox.Show(Language.LNG_SetParameterFailed);
+                try
+                {
+                    if (sp1.IsOpen) { sp1.Close(); }
+                }
+                catch (Exception) { }
                 return false;
             }
            

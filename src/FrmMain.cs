@@ -361,11 +361,12 @@ namespace RC_4H
                         }
                         catch (Exception)
                         {
+                            temp = -1d;
                             Comm.SetClock = true;
                         }
-                        // If the clock bytes failed to parse, temp is still 0, so this branch is
-                        // not taken. Only a readable clock that differs from the PC by more than
-                        // 120 seconds leads to a sync or a prompt.
+                        // If the clock bytes failed to parse, temp is -1, so SetClock stays set and
+                        // the clock is written without a prompt. A readable clock that differs
+                        // from the PC by more than 120 seconds leads to a sync or a prompt.
                         if (temp > 120d)  // if it was greater than 2 minutes,so warm user that need to amend
                         {
                             // When synchronous mode is set, the PC time wins without asking the
@@ -386,7 +387,7 @@ namespace RC_4H
                                 }
                             }
                         }
-                        else
+                        else if (temp >= 0d)
                         {
                             Comm.SetClock = false;
                         }
@@ -610,7 +611,8 @@ namespace RC_4H
         {
             try
             {
-
+                // The window of an earlier download leaves the event, so only this one is updated.
+                if (frmPro != null) processEvent -= new delProcess(frmPro.frmProgress_MyEvent);
                 frmPro = new FrmProgress();
                 processEvent += new delProcess(frmPro.frmProgress_MyEvent);
                 frmPro.ShowDialog();
@@ -1337,13 +1339,13 @@ namespace RC_4H
             {
                 try
                 {
-                    // The database file is held open by the connection, so the connection is
-                    // closed before the file is copied and reopened afterwards.
-                    Class1.DisConnectDB();
                     // Copying the database onto itself is skipped. In that case the connection
-                    // stays closed.
+                    // stays open.
                     if (sf.FileName != Class1.DBName)
                     {
+                        // The database file is held open by the connection, so the connection is
+                        // closed before the file is copied and reopened afterwards.
+                        Class1.DisConnectDB();
                         File.Copy(Class1.DBName, sf.FileName, true);
 
                         #region 关闭对话框
@@ -1363,6 +1365,8 @@ namespace RC_4H
                 }
                 catch (Exception)
                 {
+                    // A failed copy leaves the database as it was, so its connection is opened again.
+                    if (Class1.CEConn.State != ConnectionState.Open) Class1.CEConn.Open();
                     MessageBox.Show(Language.LNG_Backup + " " + Language.LNG_Fail);
                 }
                 return;
@@ -1405,14 +1409,18 @@ namespace RC_4H
                             //1.复制;
                             System.IO.File.Copy(op.FileName, Class1.DBName, true);
                             //4.重连数据连接;
-                            Class1.ConnDataBase();
-                            MessageBox.Show(Language.LNG_Return + " " + Language.LNG_Success);
+                            if (Class1.ConnDataBase() == 0)
+                                MessageBox.Show(Language.LNG_Return + " " + Language.LNG_Success);
+                            else
+                                MessageBox.Show(Language.LNG_Return + " " + Language.LNG_Fail);
                         }
                     }
                 }
             }
             catch (Exception)
             {
+                // A failed copy leaves the old database in place: it is opened and its lists loaded again.
+                if (Class1.CEConn.State != ConnectionState.Open) Class1.ConnDataBase();
                 MessageBox.Show(Language.LNG_Return + " " + Language.LNG_Fail);
             }
         }
@@ -1518,13 +1526,12 @@ namespace RC_4H
             try
             {
                 // The help file is expected next to the executable. If it cannot be opened, the
-                // exception is rethrown to the caller.
+                // user is told so.
                 System.Diagnostics.Process.Start(Application.StartupPath + "\\Help.pdf");
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-
-                throw ex;
+                MessageBox.Show(Language.LNG_HelpTopic + " " + Language.LNG_Fail);
             }
         }
 

@@ -7,6 +7,7 @@
 //
 // Options: --port PATH  --model RC4old|RC4|RC4HA|RC4HC|RC5  --station N  --interval SECONDS
 //          --start yyyyMMddHHmmss  --status N  --readings FILE  --clock-offset SECONDS
+//          --clock-lost 1 (the clock bytes read 0 until the host sets the clock)
 // (no colons: socat's address syntax reserves them)
 using System;
 using System.Collections.Generic;
@@ -33,6 +34,7 @@ namespace LoggerStandIn
         static byte status = 1;
         static List<short[]> readings = new List<short[]>();
         static double clockOffset = 0;
+        static bool clockLost;
         static DateTime lastOnline = DateTime.Now;
         static short upT = 400, lowT = -100, humUp = 900, humLow = 100;
         static byte stopKey = PERMIT, delay = 0, tone = PERMIT, alarm = 0, unit = PROHIBIT, calT = 0, humCal = 0;
@@ -62,6 +64,7 @@ namespace LoggerStandIn
                     case "--status": status = byte.Parse(v); break;
                     case "--readings": readings = Load(v); break;
                     case "--clock-offset": clockOffset = double.Parse(v, CultureInfo.InvariantCulture); break;
+                    case "--clock-lost": clockLost = v == "1"; break;
                     default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
                 }
             }
@@ -200,6 +203,7 @@ namespace LoggerStandIn
                 case 0x07:
                     DateTime set = new DateTime((f[4] << 8) | f[5], f[6], f[7], f[8], f[9], f[10]);
                     clockOffset = (set - DateTime.Now).TotalSeconds;
+                    clockLost = false;
                     Reply(0x55, 0xA3);
                     break;
                 case 0x09:
@@ -247,7 +251,7 @@ namespace LoggerStandIn
             PutTime(b, 20, start);
             b[27] = stopKey;
             Put16(b, 29, readings.Count);
-            PutTime(b, 31, Clock);
+            if (!clockLost) PutTime(b, 31, Clock);
             Array.Copy(user, 0, b, 38, 100);
             Array.Copy(number, 0, b, 138, 10);
             b[148] = delay; b[149] = tone; b[150] = alarm; b[151] = unit; b[152] = calT;

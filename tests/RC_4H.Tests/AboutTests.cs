@@ -26,6 +26,22 @@ namespace RC_4H.Tests
                 foreach (string text in new[] { Language.LNG_ProductName, Language.LNG_Veision, Language.LNG_CopyRight, Language.LNG_URL, Language.LNG_Description })
                     Assert.Contains(text, about.lblText.Text);
                 about.Close();
+
+                // Without Help.pdf, Help tells that it failed.
+                string file = Path.Combine(Harness.Dir, "Help.pdf");
+                using (Boxes boxes = new Boxes())
+                {
+                    File.Move(file, file + ".away");
+                    try
+                    {
+                        Harness.Click(main, "helpToolStripMenuItem_Click");
+                    }
+                    finally
+                    {
+                        File.Move(file + ".away", file);
+                    }
+                    Assert.True(boxes.Saw(Language.LNG_HelpTopic + " " + Language.LNG_Fail));
+                }
             }
             finally
             {

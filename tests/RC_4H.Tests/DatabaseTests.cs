@@ -129,7 +129,7 @@ namespace RC_4H.Tests
             FrmMain main = Harness.Start(db);
             try
             {
-                using (Boxes boxes = new Boxes(DialogResult.OK, DialogResult.Yes, DialogResult.OK))
+                using (Boxes boxes = new Boxes(DialogResult.OK, DialogResult.Yes, DialogResult.OK, DialogResult.Yes, DialogResult.OK, DialogResult.Yes, DialogResult.OK))
                 {
                     Class1.WriteDT("INSERT INTO ReceiveT(ReceiveMail,chk) VALUES ('kept@example.com','1')");
                     boxes.Files.Enqueue(Path.Combine(folder, "copy.sdf"));
@@ -137,8 +137,24 @@ namespace RC_4H.Tests
                     Assert.True(boxes.Saw(Language.LNG_Backup + " " + Language.LNG_Success));
                     Assert.True(File.Exists(Path.Combine(folder, "copy.sdf")));
 
+                    // A backup onto the database itself, or one that cannot be written, keeps the database open.
+                    boxes.Files.Enqueue(db);
+                    Harness.Click(main, "backupToolStripMenuItem_Click");
+                    Assert.Equal(ConnectionState.Open, Class1.CEConn.State);
+                    boxes.Files.Enqueue("/proc/copy.sdf");
+                    Harness.Click(main, "backupToolStripMenuItem_Click");
+                    Assert.True(boxes.Saw(Language.LNG_Backup + " " + Language.LNG_Fail));
+                    Assert.Equal(ConnectionState.Open, Class1.CEConn.State);
+
                     Assert.True(Class1.UpDateCS("UPDATE CS SET AutoUpLoad= '1'where num=1"));
                     Class1.WriteDT("DELETE FROM ReceiveT");
+                    // A restored file that is no database is told as a failure.
+                    string bad = Path.Combine(folder, "bad.sdf");
+                    File.WriteAllText(bad, "this is not a database, only text that fills more than one page of it");
+                    boxes.Files.Enqueue(bad);
+                    Harness.Click(main, "returnToolStripMenuItem_Click");
+                    Assert.True(boxes.Saw(Language.LNG_Return + " " + Language.LNG_Fail));
+                    Assert.False(boxes.Saw(Language.LNG_Return + " " + Language.LNG_Success));
                     boxes.Files.Enqueue(Path.Combine(folder, "copy.sdf"));
                     Harness.Click(main, "returnToolStripMenuItem_Click");
                     Assert.True(boxes.Saw(Language.LNG_Return + " " + Language.LNG_Success));

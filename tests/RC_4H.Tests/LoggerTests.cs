@@ -7,6 +7,7 @@ using Xunit;
 using Class1 = app::RC_4H.Class1;
 using Comm = app::RC_4H.Comm;
 using FrmMain = app::RC_4H.FrmMain;
+using FrmProgress = app::RC_4H.FrmProgress;
 using Language = app::RC_4H.Language;
 using SerialPort = app::System.IO.Ports.SerialPort;
 
@@ -64,6 +65,27 @@ namespace RC_4H.Tests
         }
 
         [Fact]
+        public void Connect_sets_an_unreadable_clock_without_asking()
+        {
+            using (Logger logger = new Logger("--model RC4HA --clock-lost 1"))
+            using (Boxes boxes = new Boxes())
+            {
+                FrmMain main = connect(logger, boxes);
+                try
+                {
+                    Assert.Equal(new[] { Language.LNG_ClockSuccess }, boxes.Texts);
+                    Assert.True(Harness.Field<Comm>(main, "comm1").Connection());
+                    byte[] p = Comm.property;
+                    Assert.Equal(DateTime.Now.Year, p[31] * 256 + p[32]);
+                }
+                finally
+                {
+                    Harness.Stop(main);
+                }
+            }
+        }
+
+        [Fact]
         public void Connect_to_the_old_RC4_is_seen_on_the_third_pass_and_a_close_clock_is_not_asked()
         {
             using (Logger logger = new Logger("--model RC4old"))
@@ -103,6 +125,13 @@ namespace RC_4H.Tests
                     Assert.Equal(44.9, Convert.ToDouble(t.Rows[249]["temp"]), 3);
                     Assert.Equal(250, Class1.str_recordnumber);
                     Assert.Equal(250, main.frmdata.dgvData.Rows.Count);
+
+                    // A second download in the same session drives its own progress window.
+                    FrmProgress first = main.frmPro;
+                    Harness.Click(main, "upLoad2");
+                    Assert.NotSame(first, main.frmPro);
+                    Assert.Contains(" / 3", main.frmPro.label1.Text);
+                    Assert.Equal(250, Comm.table_upload.Rows.Count);
                 }
                 finally
                 {
