@@ -126,8 +126,10 @@ namespace RC_4H.Tests
                     Assert.Equal(250, Class1.str_recordnumber);
                     Assert.Equal(250, main.frmdata.dgvData.Rows.Count);
 
-                    // A second download in the same session drives its own progress window.
+                    // A second download in the same session drives its own progress window. It starts
+                    // once the first one's packet threads have ended (each lingers about a second).
                     FrmProgress first = main.frmPro;
+                    System.Threading.Thread.Sleep(2000);
                     Harness.Click(main, "upLoad2");
                     Assert.NotSame(first, main.frmPro);
                     Assert.Contains(" / 3", main.frmPro.label1.Text);
