@@ -199,7 +199,7 @@ namespace RC_4H
                     // class does the same.
                     sp1.DtrEnable = false;
                     sp1.DtrEnable = true;
-                    sp1.Write(data, 0, 5);
+                    sp1.Write(data, 0, data.Length);
                     Thread.Sleep(500);
                 }
                 if (IsHands)
@@ -261,7 +261,7 @@ namespace RC_4H
                 buffer.Clear();
                 if (sp1.IsOpen == false) { sp1.Open(); }
                 byte[] data = new byte[5];
-                int citysum = 0;
+                int checksum = 0;
                 data[0] = 0xcc;
                 data[1] = 0x00;
                 data[2] = 0x06;
@@ -271,16 +271,16 @@ namespace RC_4H
                 // still 0. Every command in this class builds it this way.
                 for (int m = 0; m < data.Length; m++)
                 {
-                    citysum = citysum + data[m];
+                    checksum = checksum + data[m];
                 }
-                citysum = citysum & 0xff;
-                data[4] = Convert.ToByte(citysum);
+                checksum = checksum & 0xff;
+                data[4] = Convert.ToByte(checksum);
                 sp1.DtrEnable = true;
                 sp1.DiscardOutBuffer();
                 sp1.ReceivedBytesThreshold = 1;
 
                 sp1.DiscardInBuffer();
-                sp1.Write(data, 0, 5);
+                sp1.Write(data, 0, data.Length);
                 Thread.Sleep(500);
             }
             if (isconnection)
@@ -325,7 +325,7 @@ namespace RC_4H
                 buffer.Clear();
                 if (sp1.IsOpen == false) { sp1.Open(); }
                 byte[] data = new byte[12];
-                int citysum = 0;
+                int checksum = 0;
                 int y1, y2;
                 // The year goes out big-endian in two bytes. For example 2024 gives 7 and 232.
                 y1 = System.DateTime.Now.Year / 256;
@@ -346,15 +346,15 @@ namespace RC_4H
                 sp1.DtrEnable = false;
                 for (int k = 0; k < data.Length; k++)
                 {
-                    citysum = citysum + data[k];
+                    checksum = checksum + data[k];
                 }
-                citysum = citysum & 0xff;
-                data[11] = Convert.ToByte(citysum);
+                checksum = checksum & 0xff;
+                data[11] = Convert.ToByte(checksum);
                 sp1.DtrEnable = true;
                 sp1.DiscardOutBuffer();
                 sp1.ReceivedBytesThreshold = 1;
                 sp1.DiscardInBuffer();
-                sp1.Write(data, 0, 12);
+                sp1.Write(data, 0, data.Length);
                 Thread.Sleep(500);
             }
             if (IsClock)
@@ -394,7 +394,7 @@ namespace RC_4H
                 buffer.Clear();
                 if (sp1.IsOpen == false) { sp1.Open(); }
                 byte[] data = new byte[15];
-                int citysum = 0;
+                int checksum = 0;
                 data[0] = 0x33;
                 data[1] = property[1];
                 data[2] = 0x0B;
@@ -410,15 +410,15 @@ namespace RC_4H
                 sp1.DtrEnable = false;
                 for (int k = 0; k < data.Length; k++)
                 {
-                    citysum = citysum + data[k];
+                    checksum = checksum + data[k];
                 }
-                citysum = citysum & 0xff;
-                data[14] = Convert.ToByte(citysum);
+                checksum = checksum & 0xff;
+                data[14] = Convert.ToByte(checksum);
                 sp1.DtrEnable = true;
                 sp1.DiscardOutBuffer();
                 sp1.ReceivedBytesThreshold = 1;
                 sp1.DiscardInBuffer();
-                sp1.Write(data, 0, 15);
+                sp1.Write(data, 0, data.Length);
                 Thread.Sleep(1000);
             }
             if (IsId)
@@ -455,7 +455,7 @@ namespace RC_4H
                 buffer.Clear();
                 if (sp1.IsOpen == false) { sp1.Open(); }
                 byte[] data = new byte[105];
-                int citysum = 0;
+                int checksum = 0;
                 data[0] = 0x33;
                 data[1] = property[1];
                 data[2] = 0x09;
@@ -469,15 +469,15 @@ namespace RC_4H
                 sp1.DtrEnable = false;
                 for (int k = 0; k < data.Length; k++)
                 {
-                    citysum = citysum + data[k];
+                    checksum = checksum + data[k];
                 }
-                citysum = citysum & 0xff;
-                data[104] = Convert.ToByte(citysum);
+                checksum = checksum & 0xff;
+                data[104] = Convert.ToByte(checksum);
                 sp1.DtrEnable = true;
                 sp1.DiscardOutBuffer();
                 sp1.ReceivedBytesThreshold = 1;
                 sp1.DiscardInBuffer();
-                sp1.Write(data, 0, 105);
+                sp1.Write(data, 0, data.Length);
                 Thread.Sleep(500);
             }
             if (IsUser)
@@ -518,7 +518,7 @@ namespace RC_4H
                 buffer.Clear();
                 if (sp1.IsOpen == false) { sp1.Open(); }
                 byte[] data = new byte[5];
-                int citysum = 0;
+                int checksum = 0;
                
                 data[0] = 0x33;
                 data[1] = property[1];
@@ -528,15 +528,15 @@ namespace RC_4H
                 sp1.DtrEnable = false;
                 for (int k = 0; k < data.Length; k++)
                 {
-                    citysum = citysum + data[k];
+                    checksum = checksum + data[k];
                 }
-                citysum = citysum & 0xff;
-                data[4] = Convert.ToByte(citysum);
+                checksum = checksum & 0xff;
+                data[4] = Convert.ToByte(checksum);
                 sp1.DtrEnable = true;
                 sp1.DiscardOutBuffer();
                 sp1.ReceivedBytesThreshold = 1;
                 sp1.DiscardInBuffer();
-                sp1.Write(data, 0, 5);
+                sp1.Write(data, 0, data.Length);
                 Thread.Sleep(500);
             }
             if (StopRecord)
@@ -588,7 +588,7 @@ namespace RC_4H
                 task = 3;
                 for (int i = 0; i < 4; i++)
                 {
-                    float i2;
+                    float tenths;
                     if (IsParameter) { break; }
                     buffer.Clear();
                     if (sp1.IsOpen == false) { sp1.Open(); }
@@ -604,7 +604,7 @@ namespace RC_4H
                         addbit = 6;
                     }
                     byte[] data = new byte[19 + addbit];
-                    int citysum = 0;
+                    int checksum = 0;
                     data[0] = 0x33;
                     data[1] = property[1];
                     data[2] = 0x05;
@@ -614,32 +614,32 @@ namespace RC_4H
                     data[6] = (byte)pinterval.Second;
                     // Limits are sent as big-endian 16-bit tenths. For example -5.5 becomes -55,
                     // sent as 0xFF 0xC9.
-                    i2 = plimitupT * 10;
-                    data[7] = (byte)((short)i2 >> 8);
-                    data[8] = (byte)(short)i2;
-                    i2 = plimitdownT * 10;
-                    data[9] = (byte)((short)i2 >> 8);
-                    data[10] = (byte)(short)i2;
+                    tenths = plimitupT * 10;
+                    data[7] = (byte)((short)tenths >> 8);
+                    data[8] = (byte)(short)tenths;
+                    tenths = plimitdownT * 10;
+                    data[9] = (byte)((short)tenths >> 8);
+                    data[10] = (byte)(short)tenths;
                     data[11] = (byte)paddress;
                     data[12] = (byte)pstop;
                     data[13] = (byte)pdelay;
                     data[14] = (byte)pvoice;
                     data[15] = (byte)palarm;
                     data[16] = (byte)punit;
-                    i2 = pregulateT * 10;
+                    tenths = pregulateT * 10;
                     // Only the low byte of the temperature adjustment in tenths is sent.
-                    data[17] = (byte)(short)i2;
+                    data[17] = (byte)(short)tenths;
                     if (Class1.Model == Language.LNG_RC4HA || Class1.Model == Language.LNG_RC4HC)
                     {
-                        i2 = pLimitUpH * 10;
-                        data[18] = (byte)((short)i2 >> 8);
-                        data[19] = (byte)(short)i2;
-                        i2 = plimitDownH * 10;
-                        data[20] = (byte)((short)i2 >> 8);
-                        data[21] = (byte)(short)i2;
-                        i2 = pRegulateH * 10;
-                        data[22] = (byte)((short)i2 >> 8);
-                        data[23] = (byte)(short)i2;
+                        tenths = pLimitUpH * 10;
+                        data[18] = (byte)((short)tenths >> 8);
+                        data[19] = (byte)(short)tenths;
+                        tenths = plimitDownH * 10;
+                        data[20] = (byte)((short)tenths >> 8);
+                        data[21] = (byte)(short)tenths;
+                        tenths = pRegulateH * 10;
+                        data[22] = (byte)((short)tenths >> 8);
+                        data[23] = (byte)(short)tenths;
                     }
                     else if(Class1.Model == Language.LNG_RC_4)
                     {
@@ -654,15 +654,15 @@ namespace RC_4H
                     // The sum includes the checksum slot, which is still 0 at this point.
                     for (int k = 0; k <= (18 + addbit); k++)
                     {
-                        citysum = citysum + data[k];
+                        checksum = checksum + data[k];
                     }
-                    citysum = citysum & 0xff;
-                    data[18 + addbit] = Convert.ToByte(citysum);
+                    checksum = checksum & 0xff;
+                    data[18 + addbit] = Convert.ToByte(checksum);
                     sp1.DtrEnable = true;
                     sp1.DiscardOutBuffer();
                     sp1.ReceivedBytesThreshold = 1;
                     sp1.DiscardInBuffer();
-                    sp1.Write(data, 0, 19 + addbit);
+                    sp1.Write(data, 0, data.Length);
                     Thread.Sleep(500);
                 }
                 if (IsParameter)
@@ -724,7 +724,7 @@ namespace RC_4H
                 buffer.Clear();
                 if (sp1.IsOpen == false) { sp1.Open(); }
                 byte[] data = new byte[5];
-                int citysum = 0;
+                int checksum = 0;
                 data[0] = 0x33;
                 data[1] = property[1];
                 data[2] = 0x01;
@@ -732,16 +732,16 @@ namespace RC_4H
                 sp1.DtrEnable = false;
                 for (int m = 0; m < data.Length; m++)
                 {
-                    citysum = citysum + data[m];
+                    checksum = checksum + data[m];
                 }
-                citysum = citysum & 0xff;
-                data[4] = Convert.ToByte(citysum);
+                checksum = checksum & 0xff;
+                data[4] = Convert.ToByte(checksum);
                 sp1.DtrEnable = true;
                 sp1.DiscardOutBuffer();
                 sp1.ReceivedBytesThreshold = 1;
 
                 sp1.DiscardInBuffer();
-                sp1.Write(data, 0, 5);
+                sp1.Write(data, 0, data.Length);
                 Thread.Sleep(500);
             }
             if (IsDataSum)
@@ -778,12 +778,12 @@ namespace RC_4H
             }
             for (int i = 0; i <= 2; i++)
             {
-                if (upstop | upsucess[Convert.ToInt16(n)]) { return; }
-                upcommand(Convert.ToInt16(n));
+                if (upstop | upsucess[(int)n]) { return; }
+                upcommand((int)n);
                 Thread.Sleep(500);
             }
             // After three attempts without a valid packet, the whole download is stopped.
-            if (!upsucess[Convert.ToInt16(n)])
+            if (!upsucess[(int)n])
             {
                 MessageBox.Show(Language.LNG_UploadFaild);
               
@@ -805,7 +805,7 @@ namespace RC_4H
                 buffer.Clear();
                 if (sp1.IsOpen == false) { sp1.Open(); }
                 byte[] data = new byte[5];
-                int citysum = 0;
+                int checksum = 0;
                 data[0] = 0x33;
                 data[1] = property[1];
                 data[2] = 0x02;
@@ -813,15 +813,15 @@ namespace RC_4H
                 sp1.DtrEnable = false;
                 for (int m = 0; m < data.Length; m++)
                 {
-                    citysum = citysum + data[m];
+                    checksum = checksum + data[m];
                 }
-                citysum = citysum & 0xff;
-                data[4] = Convert.ToByte(citysum);
+                checksum = checksum & 0xff;
+                data[4] = Convert.ToByte(checksum);
                 sp1.DtrEnable = true;
                 sp1.DiscardOutBuffer();
                 sp1.ReceivedBytesThreshold = 1;
                 sp1.DiscardInBuffer();
-                sp1.Write(data, 0, 5);
+                sp1.Write(data, 0, data.Length);
                 Thread.Sleep(500);
             }
             catch (Exception)
@@ -829,7 +829,7 @@ namespace RC_4H
                 // A send failure ends the download and disposes the port, so the port must be
                 // recreated before further use.
                 upstop = true;
-                Comm.isconnection = false;
+                isconnection = false;
                 Class1.upLoadInterrupt = true;
                 try
                 {
@@ -905,21 +905,21 @@ namespace RC_4H
                         // first byte must be 0x55.
                         if (buffer.Count >= 160 - addbit)
                         {
-                            int citysum = 0;
+                            int checksum = 0;
                             for (int x = 0; x <= 158 - addbit; x++)
                             {
-                                citysum = citysum + buffer[x];
+                                checksum = checksum + buffer[x];
                             }
-                            if ((buffer[159 - addbit] == citysum % 256) && buffer[0] == 0x55)
+                            if ((buffer[159 - addbit] == checksum % 256) && buffer[0] == 0x55)
                             {
                                 isconnection = true;
                                 // property is sized to the whole buffer, which can be longer than
                                 // the reply. Later commands put property[1] into byte 1, and
                                 // uprequest reads the start time from bytes 20–26.
                                 property = new byte[buffer.Count];
-                                for (int i2 = 0; i2 < property.Length; i2++)
+                                for (int i = 0; i < property.Length; i++)
                                 {
-                                    property[i2] = 0x00;
+                                    property[i] = 0x00;
                                 }
                                 buffer.CopyTo(property);
                                 if (oldOrNewRC4 < 3)
@@ -1009,12 +1009,12 @@ namespace RC_4H
                         #region 上传数据请求
                         if (buffer.Count >= 11)
                         {
-                            int citysum = 0;
-                            for (int i6 = 0; i6 <= 9; i6++)
+                            int checksum = 0;
+                            for (int i = 0; i <= 9; i++)
                             {
-                                citysum = citysum + buffer[i6];
+                                checksum = checksum + buffer[i];
                             }
-                            if (buffer[10] == citysum % 256)
+                            if (buffer[10] == checksum % 256)
                             {
                                 IsDataSum = true;
                                 // The reading count is a big-endian 16-bit value in reply bytes
@@ -1026,13 +1026,13 @@ namespace RC_4H
                                 // Connection has not succeeded in this session, datapacket is
                                 // still 0 and this division throws, which sends control to the
                                 // upload-failure branch of the catch.
-                                upsum = (buffer[1] * 256 + buffer[2]) / datapacket;
-                                singular = (buffer[1] * 256 + buffer[2]) % datapacket;
+                                upsum = datasum / datapacket;
+                                singular = datasum % datapacket;
                                 if (singular > 0) { upsum = upsum + 1; }
                                 upsucess = new bool[upsum];
-                                for (int eoc = 0; eoc < upsum; eoc++)
+                                for (int i = 0; i < upsum; i++)
                                 {
-                                    upsucess[eoc] = false;
+                                    upsucess[i] = false;
                                 }
                                 upnow = 0;
                                 upstop = false;
@@ -1044,7 +1044,7 @@ namespace RC_4H
                                     // gives "2024-3-15 8:30:0". TryParse does not throw, so an
                                     // unparsable value leaves startTime at DateTime.MinValue
                                     // rather than reaching the catch below.
-                                    DateTime.TryParse(((((((((((((Convert.ToInt32(property[20]) * 256 + Convert.ToInt32(property[21])) + "-") + Convert.ToString(property[22])) + "-") + Convert.ToString(property[23])) + " ") + Convert.ToString(property[24])) + ":") + Convert.ToString(property[25])) + ":") + Convert.ToString(property[26]))), Class1.cultureInfoUS, DateTimeStyles.None, out this.startTime);
+                                    DateTime.TryParse(property[20] * 256 + property[21] + "-" + property[22] + "-" + property[23] + " " + property[24] + ":" + property[25] + ":" + property[26], Class1.cultureInfoUS, DateTimeStyles.None, out this.startTime);
                                 }
                                 catch (Exception)
                                 {
@@ -1054,14 +1054,14 @@ namespace RC_4H
                                 // 5–7 as hours, minutes and seconds. For example 0,5,30 gives 330.
                                 // Each downloaded row's time is startTime plus (id-1) times this
                                 // value.
-                                Class1.Interval = Convert.ToInt16(property[5]) * 3600 + Convert.ToInt16(property[6]) * 60 + Convert.ToInt16(property[7]);
+                                Class1.Interval = property[5] * 3600 + property[6] * 60 + property[7];
                             }
                         }
                         #endregion
                         break;
                     case (7):
                         #region 下载数据
-                        int temp = 0;
+                        int sum = 0;
                         if (upnow < upsum)
                         {
                             // Only the last packet can be short. Its expected length is its
@@ -1087,11 +1087,11 @@ namespace RC_4H
                                 buffer.CopyTo(data);
                                 // The checksum is the low byte of the sum of every byte before the
                                 // last one, including the leading byte at index 0.
-                                for (int i7 = 0; i7 <= (nowlen - 2); i7++)
+                                for (int i = 0; i <= (nowlen - 2); i++)
                                 {
-                                    temp = temp + data[i7];
+                                    sum = sum + data[i];
                                 }
-                                if (data[nowlen - 1] == temp % 256)
+                                if (data[nowlen - 1] == sum % 256)
                                 {
                                     upsucess[upnow] = true;
                                     upnow = upnow + 1;
@@ -1103,23 +1103,22 @@ namespace RC_4H
                                         // on HA/HC models.
                                         for (int i = 1; i <= nowlen - 3; i = i + dataLen)
                                         {
-                                            DataRow myDataRow;
-                                            myDataRow= table_upload.NewRow();
+                                            DataRow myDataRow = table_upload.NewRow();
                                             // Temperature is big-endian tenths of a degree in
                                             // two's complement. Raw values of 32767 and above are
                                             // negative: 0xFF9C (65436) gives 6543.6 - 6553.6 =
                                             // -10.0.
                                             if (data[i] * 256 + data[i + 1] < 32767)
                                             {
-                                                myDataRow["temp"] = Convert.ToDouble((Convert.ToInt32(data[i]) * 256 + Convert.ToInt32(data[i + 1]))) / 10;
+                                                myDataRow["temp"] = (data[i] * 256 + data[i + 1]) / 10.0;
                                             }
                                             else
                                             {
-                                                myDataRow["temp"] = Convert.ToDouble((Convert.ToInt32(data[i]) * 256 + Convert.ToInt32(data[i + 1]))) / 10 - 6553.6;
+                                                myDataRow["temp"] = (data[i] * 256 + data[i + 1]) / 10.0 - 6553.6;
                                             }
                                             if (data[i + 2] * 256 + data[i + 3] < 32767)
                                             {
-                                                myDataRow["hum"] = Convert.ToDouble((Convert.ToInt32(data[i + 2]) * 256 + Convert.ToInt32(data[i + 3]))) / 10;
+                                                myDataRow["hum"] = (data[i + 2] * 256 + data[i + 3]) / 10.0;
                                             }
                                             else
                                             {
@@ -1140,9 +1139,7 @@ namespace RC_4H
                                             {
                                                 myDataRow["id"] = Convert.ToInt32(table_upload.Rows[(table_upload.Rows.Count - 1)]["id"]) + 1;
                                             }
-                                            int tem1 = (Convert.ToInt32(myDataRow["id"]) - 1);
-                                            int tem2 = (tem1) * Class1.Interval;
-                                            myDataRow["time"] = startTime.AddSeconds(tem2);
+                                            myDataRow["time"] = startTime.AddSeconds((Convert.ToInt32(myDataRow["id"]) - 1) * Class1.Interval);
                                             table_upload.Rows.Add(myDataRow);
                                         }
                                     }
@@ -1150,15 +1147,14 @@ namespace RC_4H
                                     {
                                         for (int i = 1; i <= nowlen - 3; i = i + dataLen)
                                         {
-                                            DataRow myDataRow;
-                                            myDataRow = table_upload.NewRow();
+                                            DataRow myDataRow = table_upload.NewRow();
                                             if (data[i] * 256 + data[i + 1] < 32767)
                                             {
-                                                myDataRow["temp"] = Convert.ToDouble((Convert.ToInt32(data[i]) * 256 + Convert.ToInt32(data[i + 1]))) / 10;
+                                                myDataRow["temp"] = (data[i] * 256 + data[i + 1]) / 10.0;
                                             }
                                             else
                                             {
-                                                myDataRow["temp"] = Convert.ToDouble((Convert.ToInt32(data[i]) * 256 + Convert.ToInt32(data[i + 1]))) / 10 - 6553.6;
+                                                myDataRow["temp"] = (data[i] * 256 + data[i + 1]) / 10.0 - 6553.6;
                                             }
 
                                             if (table_upload.Rows.Count == 0)
@@ -1169,9 +1165,7 @@ namespace RC_4H
                                             {
                                                 myDataRow["id"] = Convert.ToInt32(table_upload.Rows[(table_upload.Rows.Count - 1)]["id"]) + 1;
                                             }
-                                            int tem1 = (Convert.ToInt32(myDataRow["id"]) - 1);
-                                            int tem2 = (tem1) * Class1.Interval;
-                                            myDataRow["time"] = startTime.AddSeconds(tem2);
+                                            myDataRow["time"] = startTime.AddSeconds((Convert.ToInt32(myDataRow["id"]) - 1) * Class1.Interval);
                                             table_upload.Rows.Add(myDataRow);
                                         }
                                     }
