@@ -114,18 +114,17 @@ namespace RC_4H
             Language LNG = new Language();// 加载语言类型
             initializeFrm();//初始化各控件上的文字
             #region 链接数据库
-            int k = 0;
             // ConnDataBase result 1 also deletes the database file before exiting. Result 2 exits
             // without deleting it.
-            k = Class1.ConnDataBase();
-            if (k == 1)
+            int result = Class1.ConnDataBase();
+            if (result == 1)
             {
                 MessageBox.Show(Language.LNG_OpenDateError);
                 Class1.DeleteDB();
                 Class1.dataBaseError = true;
                 Application.Exit();
             }
-            else if (k == 2)
+            else if (result == 2)
             {
                 MessageBox.Show(Language.LNG_OpenDateError);
                 Class1.dataBaseError = true;
@@ -325,14 +324,14 @@ namespace RC_4H
                             // The year comes from two bytes, high byte first: property[12]*256 +
                             // property[13]. The date and time bytes are joined into text so that
                             // Convert.ToDateTime rejects an invalid date by throwing.
-                            string test = Comm.property[12] * 256 + Comm.property[13] + "-" + Comm.property[14] + "-" + Comm.property[15] + " "
+                            string lastOnline = Comm.property[12] * 256 + Comm.property[13] + "-" + Comm.property[14] + "-" + Comm.property[15] + " "
                                 + Comm.property[16] + ":" + Comm.property[17] + ":" + Comm.property[18];
-                            System.Convert.ToDateTime(test);
+                            Convert.ToDateTime(lastOnline);
                         }
                         catch (Exception)
                         {
-                            // An unreadable start time is replaced by 2010-10-01 00:00:00. The
-                            // year is split the same way it is read back: 2010/256 = 7 and
+                            // An unreadable last online time is replaced by 2010-10-01 00:00:00.
+                            // The year is split the same way it is read back: 2010/256 = 7 and
                             // 2010%256 = 218, and 7*256 + 218 = 2010.
                             Comm.property[12] = 2010 / 256;
                             Comm.property[13] = 2010 % 256;
@@ -344,8 +343,7 @@ namespace RC_4H
                         }
 
                         TimeSpan ts1 = new TimeSpan(DateTime.Now.Ticks);
-                        TimeSpan ts = new TimeSpan();
-                        double temp = 0d;
+                        double clockOffset = 0d;
                         try
                         {
                             // Bytes 31 to 37 hold the logger's clock in the same layout as 12 to
@@ -356,18 +354,17 @@ namespace RC_4H
                             TimeSpan ts2 = new TimeSpan(dt2.Ticks);
                             // Duration() makes the difference absolute, so a logger clock that is
                             // ahead and one that is behind are treated the same.
-                            ts = ts1.Subtract(ts2).Duration();
-                            temp = ts.TotalSeconds;
+                            clockOffset = ts1.Subtract(ts2).Duration().TotalSeconds;
                         }
                         catch (Exception)
                         {
-                            temp = -1d;
+                            clockOffset = -1d;
                             Comm.SetClock = true;
                         }
-                        // If the clock bytes failed to parse, temp is -1, so SetClock stays set and
-                        // the clock is written without a prompt. A readable clock that differs
+                        // If the clock bytes failed to parse, clockOffset is -1, so SetClock stays set
+                        // and the clock is written without a prompt. A readable clock that differs
                         // from the PC by more than 120 seconds leads to a sync or a prompt.
-                        if (temp > 120d)  // if it was greater than 2 minutes,so warm user that need to amend
+                        if (clockOffset > 120d)  // if it was greater than 2 minutes,so warm user that need to amend
                         {
                             // When synchronous mode is set, the PC time wins without asking the
                             // user.
@@ -387,7 +384,7 @@ namespace RC_4H
                                 }
                             }
                         }
-                        else if (temp >= 0d)
+                        else if (clockOffset >= 0d)
                         {
                             Comm.SetClock = false;
                         }
@@ -647,8 +644,7 @@ namespace RC_4H
                 // Any exception here, including a null frmPro, is swallowed.
                 if (frmPro.InvokeRequired)
                 {
-                    delClosePro delclose = new delClosePro(closeprocess);
-                    frmPro.Invoke(delclose);
+                    frmPro.Invoke(new delClosePro(closeprocess));
                 }
                 else
                 {
@@ -668,8 +664,7 @@ namespace RC_4H
                 // marshalled to that thread.
                 if (frmwait.InvokeRequired)
                 {
-                    delClosePro delclose = new delClosePro(closeFrmWait);
-                    frmwait.Invoke(delclose);
+                    frmwait.Invoke(new delClosePro(closeFrmWait));
                 }
                 else
                 {
@@ -696,8 +691,7 @@ namespace RC_4H
             {
                 if (this.InvokeRequired)
                 {
-                    frmdataHandler frmserhandle = new frmdataHandler(showFrmData);
-                    this.Invoke(frmserhandle);
+                    this.Invoke(new frmdataHandler(showFrmData));
                 }
                 else
                 {
@@ -756,7 +750,7 @@ namespace RC_4H
                         // The stamp joins month, day, hour, minute and second without padding. For
                         // example, March 5 at 14:07:09 gives "351479". All four attachment files
                         // share this stamp.
-                        Class1.nameStr = (System.DateTime.Now.Month).ToString() + System.DateTime.Now.Day + System.DateTime.Now.Hour + System.DateTime.Now.Minute + System.DateTime.Now.Second;
+                        Class1.nameStr = System.DateTime.Now.Month.ToString() + System.DateTime.Now.Day + System.DateTime.Now.Hour + System.DateTime.Now.Minute + System.DateTime.Now.Second;
                         // DeleteFolder only empties the folder when it holds more than five files.
                         // Fewer files are kept and new ones are added beside them.
                         if (Directory.Exists(Application.StartupPath + "\\provisional"))
@@ -824,7 +818,7 @@ namespace RC_4H
                             #region 获得收件人地址
                             foreach (Class1.EmailAdd FEmail in Class1.EAlist)
                             {
-                                if (FEmail.chk == true)
+                                if (FEmail.chk)
                                 {
                                     // Recipients are appended as a comma-terminated list, for
                                     // example "a@x,b@y,". Only entries with chk set are included.
@@ -837,8 +831,7 @@ namespace RC_4H
                                 frmmessage = new FrmMessage();
                                 FrmMessage.FrmMessageShow.Show();
                                 Application.DoEvents();
-                                string[] array = new string[1];
-                                Class1.sendEmail(array, Class1.EP, Class1.EAlist, false);
+                                Class1.sendEmail(new string[1], Class1.EP, Class1.EAlist, false);
                             }
                             else
                             {
@@ -1256,18 +1249,18 @@ namespace RC_4H
                 }
                 else
                 {
-                    bool flag = false;
+                    bool found = false;
                     // The device counts as unplugged when its port name is no longer listed by the
                     // system. Setting upstop then releases the polling loop in UpFunction.
                     foreach (string comName in SerialPort.GetPortNames())
                     {
                         if (comName == Comm.ComName)
                         {
-                            flag = true;
+                            found = true;
                         }
                     }
 
-                    if (!flag)
+                    if (!found)
                     {
                         try { if (this.sPort1.IsOpen) this.sPort1.Close(); }
                         catch (Exception)
@@ -1506,8 +1499,8 @@ namespace RC_4H
             {
                 try
                 {
-                    if (((System.Data.Common.DbConnection)(Class1.CEConn)).State == ConnectionState.Open)
-                        ((System.Data.Common.DbConnection)(Class1.CEConn)).Close();
+                    if (Class1.CEConn.State == ConnectionState.Open)
+                        Class1.CEConn.Close();
                     System.Diagnostics.Process.GetCurrentProcess().Kill();
                 }
                 catch (Exception)
@@ -1537,18 +1530,16 @@ namespace RC_4H
 
         private bool searchHardware()//通过搜索硬件方式快速来判断是否有下位机
         {
-            int COM_Num = 0;
             try
             {
                 // Probes COM0 to COM99 through the CH340 library before falling back to the
                 // registry. The first match wins.
                 for (int i = 0; i < 100; i++)
                 {
-                    string serial1_com = ("COM" + i.ToString().Trim());
+                    string serial1_com = "COM" + i;
                     string serial1_vid = @"\\.\" + serial1_com;
                     if (CH340.CH341PtNameIsCH341(serial1_vid))
                     {
-                        COM_Num = 1;
                         return true;
                     }
                 }
@@ -1563,7 +1554,6 @@ namespace RC_4H
                         sName.Substring(0, sName.Length - 1).EndsWith("Slabser") |
                         sName.Substring(0, sName.Length - 1).EndsWith("slabser"))
                     {
-                        COM_Num++;
                         return true;
                     }
                 }
@@ -1598,7 +1588,7 @@ namespace RC_4H
                 #region 快速查找usb设备
                 for (int i = 0; i < 100; i++)
                 {
-                    string serial1_com = ("COM" + i.ToString().Trim());
+                    string serial1_com = "COM" + i;
                     string serial1_vid = @"\\.\" + serial1_com;
                     if (CH340.CH341PtNameIsCH341(serial1_vid))
                     {
@@ -1643,14 +1633,14 @@ namespace RC_4H
 
         public static void DeleteFolder(string dir)
         {
-            int num = 0;
+            int fileCount = 0;
             // Only files are counted, not subfolders. Read-only files are made normal first
             // because File.Delete refuses them.
             foreach (string d in Directory.GetFileSystemEntries(dir))
             {
-                if (File.Exists(d)) num++;
+                if (File.Exists(d)) fileCount++;
             }
-            if (num > 5)//大于5个文件则火速删除掉
+            if (fileCount > 5)//大于5个文件则火速删除掉
             {
                 foreach (string d in Directory.GetFileSystemEntries(dir))
                 {
