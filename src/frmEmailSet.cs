@@ -96,10 +96,9 @@ namespace RC_4H
             RBTrue = true;
             // chkClock is set from the stored flag, which fires its handler so clockChenckV starts
             // equal to the saved value.
-            var xx = Class1.synchronous;
-            if (!xx)
+            if (!Class1.synchronous)
                 this.chkClock.CheckState = CheckState.Unchecked;
-            else if (xx == true)
+            else
                 this.chkClock.CheckState = CheckState.Checked;
             // Class1.autoUpNum stays true for the life of this window and is cleared in
             // FormClosed.
@@ -292,7 +291,7 @@ namespace RC_4H
                 // be visited. The index is read before Items.Remove, because the CheckedIndices
                 // position changes afterwards. EAlist is trimmed at that same index to stay
                 // aligned.
-                for (int i = clstReceive.CheckedItems.Count - 1; i >= 0; i += -1)
+                for (int i = clstReceive.CheckedItems.Count - 1; i >= 0; i--)
                 {
                     int index = clstReceive.CheckedIndices[i];
                     Class1.WriteDT("Delete From ReceiveT Where ReceiveMail=" + "'" + clstReceive.CheckedItems[i].ToString().Replace("'", "''") + "'");
@@ -316,7 +315,7 @@ namespace RC_4H
                 }
                 // An empty password is already rejected above, so this compares the trimmed
                 // password and re-entry only.
-                if (txtPassword.Text.Trim() != "" && !(txtPassword.Text.Trim() == txtReWrite.Text.Trim()))//密码不正确
+                if (txtPassword.Text.Trim() != "" && txtPassword.Text.Trim() != txtReWrite.Text.Trim())//密码不正确
                 {
                     MessageBox.Show(Language.LNG_PasswordError);
                     txtPassword.Focus();
@@ -356,13 +355,12 @@ namespace RC_4H
                     Class1.EP.sende = txtEmail.Text.Trim();
                     Class1.EP.pwd = txtPassword.Text.Trim();
                     Class1.EP.topic = txtTopic.Text.Trim();
-                    // Each flag goes "1" -> 1 -> true and "0" -> 0 -> false.
-                    Class1.EP.chk1 = Convert.ToBoolean(Convert.ToInt16(item[0]));
-                    Class1.EP.chk2 = Convert.ToBoolean(Convert.ToInt16(item[1]));
-                    Class1.EP.chk3 = Convert.ToBoolean(Convert.ToInt16(item[2]));
-                    Class1.EP.chk4 = Convert.ToBoolean(Convert.ToInt16(item[3]));
-                    Class1.EP.chk5 = Convert.ToBoolean(Convert.ToInt16(item[4]));
-                    Class1.EP.chk6 = Convert.ToBoolean(Convert.ToInt16(item[5]));
+                    Class1.EP.chk1 = item[0] == "1";
+                    Class1.EP.chk2 = item[1] == "1";
+                    Class1.EP.chk3 = item[2] == "1";
+                    Class1.EP.chk4 = item[3] == "1";
+                    Class1.EP.chk5 = item[4] == "1";
+                    Class1.EP.chk6 = item[5] == "1";
                     MessageBox.Show(Language.LNG_SaveSuccess);
                 }
                 else
@@ -403,7 +401,7 @@ namespace RC_4H
                 return;
             }
             // The test mail requires the re-entered password to match, just as saving does.
-            if (!(txtPassword.Text.Trim() == txtReWrite.Text.Trim()))
+            if (txtPassword.Text.Trim() != txtReWrite.Text.Trim())
             {
                 MessageBox.Show(Language.LNG_PasswordError);
                 txtPassword.Focus();
