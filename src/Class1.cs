@@ -59,7 +59,7 @@ namespace RC_4H
         public static bool sending = false;
         public static bool ExportSucessPrompt = true;
         public static bool dataBaseError = false;
-        public static int str_recordnumber = 0;
+        public static int recordNumber = 0;
         public static string nameStr = "";
         public static string addressee = "";
         public static string datetype = "yyyy-MM-dd";

@@ -100,7 +100,7 @@ namespace RC_4H
                 if (par == null)
                 {
                     Class1.selectDt = dt;
-                    Class1.str_recordnumber = 0;
+                    Class1.recordNumber = 0;
                     dgvData.DataSource = dt;
                     lblInfo.Text = "";
                     return;
@@ -135,7 +135,7 @@ namespace RC_4H
             }
             Class1.selectDt = dt;
             Class1.selectPar = par;
-            Class1.str_recordnumber = dt.Rows.Count;
+            Class1.recordNumber = dt.Rows.Count;
             dgvData.DataSource = dt;
             dgvData.Columns["id"].HeaderText = Language.LNG_Number;
             dgvData.Columns["time"].HeaderText = Language.LNG_Time;

@@ -731,7 +731,7 @@ namespace RC_4H
             toolStrip1.Enabled = false;
             try
             {
-                if (frmdata != null && !frmdata.IsDisposed && Class1.str_recordnumber > 0)
+                if (frmdata != null && !frmdata.IsDisposed && Class1.recordNumber > 0)
                 {
                     Class1.ExportSucessPrompt = false;
                     if (saveEvent != null)
@@ -884,7 +884,7 @@ namespace RC_4H
         {
             toolStrip1.Enabled = false;
             menuStrip1.Enabled = false;
-            if (frmdata != null && !frmdata.IsDisposed && Class1.str_recordnumber > 0)
+            if (frmdata != null && !frmdata.IsDisposed && Class1.recordNumber > 0)
             {
                 Class1.ExportSucessPrompt = true;
                 if (saveEvent != null)
@@ -917,7 +917,7 @@ namespace RC_4H
             toolStrip1.Enabled = false;
             menuStrip1.Enabled = false;
             this.Cursor = Cursors.WaitCursor;
-            if (frmdata != null && !frmdata.IsDisposed && Class1.str_recordnumber > 0)
+            if (frmdata != null && !frmdata.IsDisposed && Class1.recordNumber > 0)
             {
                 Class1.ExportSucessPrompt = true;
                 if (saveEvent != null)
@@ -950,7 +950,7 @@ namespace RC_4H
         {
             toolStrip1.Enabled = false;
             menuStrip1.Enabled = false;
-            if (frmdata != null && !frmdata.IsDisposed && Class1.str_recordnumber > 0)
+            if (frmdata != null && !frmdata.IsDisposed && Class1.recordNumber > 0)
             {
                 Class1.ExportSucessPrompt = true;
                 if (saveEvent != null)
@@ -983,7 +983,7 @@ namespace RC_4H
         {
             toolStrip1.Enabled = false;
             menuStrip1.Enabled = false;
-            if (frmdata != null && !frmdata.IsDisposed && Class1.str_recordnumber > 0)
+            if (frmdata != null && !frmdata.IsDisposed && Class1.recordNumber > 0)
             {
                 Class1.ExportSucessPrompt = true;
                 if (saveEvent != null)
@@ -1300,7 +1300,7 @@ namespace RC_4H
         {
             toolStrip1.Enabled = false;
             menuStrip1.Enabled = false;
-            if (frmdata != null && !frmdata.IsDisposed && Class1.str_recordnumber > 0)
+            if (frmdata != null && !frmdata.IsDisposed && Class1.recordNumber > 0)
             {
                 // Code 4 asks the data form to print.
                 if (saveEvent != null)

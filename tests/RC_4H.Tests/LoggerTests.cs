@@ -123,7 +123,7 @@ namespace RC_4H.Tests
                     Assert.Equal(-5.5, Convert.ToDouble(t.Rows[7]["temp"]), 3);
                     Assert.Equal(55.5, Convert.ToDouble(t.Rows[7]["hum"]), 3);
                     Assert.Equal(44.9, Convert.ToDouble(t.Rows[249]["temp"]), 3);
-                    Assert.Equal(250, Class1.str_recordnumber);
+                    Assert.Equal(250, Class1.recordNumber);
                     Assert.Equal(250, main.frmdata.dgvData.Rows.Count);
 
                     // A second download in the same session drives its own progress window. It starts
